@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The scripts share static state (PlayerPrefs, BIKEIndex, activewait, the audio pause), so all tests stay in this
-// one class, whose tests xunit runs one at a time. Each builds its scene anew.
+// The scripts share static state (PlayerPrefs, BIKEIndex, activewait, the audio pause), so all
+// tests stay in this one class, whose tests xunit runs one at a time. Each builds its scene anew.
 public class ScriptTests
 {
 	static Level Start(int selected)

@@ -164,11 +164,9 @@ namespace UnityEngine
 					body.force = default;
 				}
 				foreach (var behaviour in Active<MonoBehaviour>()) Call(behaviour, "Update");
+				// A routine that a LoadScene before it has cleared away is not resumed.
 				foreach (var due in waiting.FindAll(w => w.time <= time))
-				{
-					waiting.Remove(due);
-					Resume(due.routine);
-				}
+					if (waiting.Remove(due)) Resume(due.routine);
 			}
 		}
 
